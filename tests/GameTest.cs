@@ -25,4 +25,26 @@ public abstract class GameTest
         Application.internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
         Console.SetOut(output);
     }
+
+    /// <summary>Starts the game at scene 0, as the player does, and types the commands; returns all it printed.</summary>
+    protected string Run(params string[] commands)
+    {
+        output.GetStringBuilder().Clear();
+        Program.Boot();
+        Type(commands);
+        return output.ToString();
+    }
+
+    /// <summary>Types the commands into the running game; returns what they printed.</summary>
+    protected string Type(params string[] commands)
+    {
+        int from = output.GetStringBuilder().Length;
+        foreach (string command in commands)
+            Program.Do(command);
+        return output.ToString().Substring(from);
+    }
+
+    protected static GameObject Find(string name) => Program.Objects().First(g => g.name == name);
+
+    protected static T Find<T>() => Program.Objects().SelectMany(g => g.GetComponents<T>()).First();
 }
