@@ -239,14 +239,17 @@ public class MainMenuController : MonoBehaviour {
             RimPanel.SetActive(true);
             spoiler.SetActive(false);
         }
-        // rim1 applies the first texture but leaves the wheel flags as they were, so the last paid
-        // rim choice stays recorded.
+        // rim1 applies the first texture and clears the wheel flags, so the gameplay car keeps its
+        // default rim.
         if (s == "rim1")
         {
             for (int i = 0; i < 4; i++)
             {
                 Rims[i].material.mainTexture = RimsTextures[0];
             }
+            wheel1 = false;
+            wheel2 = false;
+            wheel3 = false;
         }
         if (s == "rim2")
         {

@@ -29,6 +29,13 @@ public class GameplayTests : GameTest
     }
 
     [Fact]
+    public void DefaultRimChosenAfterAPaidOneLeavesTheWheelsTheirOwnTexture()
+    {
+        Run("wait 1", "press On_ClickButton Play", "press On_ClickButton rim", "press On_ClickButton rim3", "press On_ClickButton rim1", "press lvl_selection_Button 1");
+        Assert.All(Find<GameController>().WheelsModel, w => Assert.Equal("rim1", w.sharedMaterial.mainTexture.name));
+    }
+
+    [Fact]
     public void GroundTexturesRepeatEveryFourLevelsUpToLevelTwelve()
     {
         Run("wait 1", "press lvl_selection_Button 5");
