@@ -13,10 +13,12 @@ namespace GoogleMobileAds.Api
         /// <summary>Loads when there is a network; else prints why it failed.</summary>
         internal static bool Load(string what)
         {
-            bool online = Application.internetReachability != NetworkReachability.NotReachable;
+            bool online = Online;
             Debug.Log("ad: " + what + (online ? " loaded" : " failed to load: " + NoNetwork));
             return online;
         }
+
+        internal static bool Online => Application.internetReachability != NetworkReachability.NotReachable;
 
         internal const string NoNetwork = "no network";
     }
@@ -103,7 +105,7 @@ namespace GoogleMobileAds.Api
 
         public void LoadAd(AdRequest request, string adUnitId)
         {
-            loaded = Application.internetReachability != NetworkReachability.NotReachable;
+            loaded = MobileAds.Online;
             if (loaded)
                 OnAdLoaded?.Invoke(this, EventArgs.Empty);
             else

@@ -51,7 +51,7 @@ namespace UnityEngine
         public static void Load(int index)
         {
             pending = -1;
-            foreach (GameObject g in objects.Where(g => g.transform.parent == null).ToArray())
+            foreach (GameObject g in SceneManager.GetActiveScene().GetRootGameObjects())
                 g.Remove();
             routines.Clear();
             active = index;
