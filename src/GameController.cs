@@ -82,7 +82,7 @@ public class GameController : MonoBehaviour
       for (int index = 0; index < 4; ++index)
         this.WheelsModel[index].material.mainTexture = this.RimsTextures[2];
     }
-    GoogleMobileAdsDemoScript.instance.RequestSmallBanner();
+    GoogleMobileAdsDemoScript.instance?.RequestSmallBanner();
     // Levels 0 and 1 get only the banner. Later levels prefer a Unity ad and fall back to an
     // interstitial.
     if (MainMenuController.lvl_counter <= 1)
@@ -90,7 +90,7 @@ public class GameController : MonoBehaviour
     if (Advertisement.IsReady())
       Advertisement.Show();
     else
-      GoogleMobileAdsDemoScript.instance.ShowInterstitial();
+      GoogleMobileAdsDemoScript.instance?.ShowInterstitial();
   }
 
   /// <summary>
@@ -103,7 +103,7 @@ public class GameController : MonoBehaviour
     {
       // The same scene reloads with the counter unchanged, so the level restarts.
       Application.LoadLevel(Application.loadedLevel);
-      GoogleMobileAdsDemoScript.instance.RemoveAllBanner();
+      GoogleMobileAdsDemoScript.instance?.RemoveAllBanner();
     }
     if (s == "Pause")
     {
@@ -111,12 +111,12 @@ public class GameController : MonoBehaviour
       if (Advertisement.IsReady())
         Advertisement.Show();
       else
-        GoogleMobileAdsDemoScript.instance.ShowInterstitial();
+        GoogleMobileAdsDemoScript.instance?.ShowInterstitial();
     }
     if (s == "resume")
     {
       this.Pause_Level.SetActive(false);
-      GoogleMobileAdsDemoScript.instance.RemoveAllBanner();
+      GoogleMobileAdsDemoScript.instance?.RemoveAllBanner();
     }
     if (s == "Next")
     {
@@ -125,12 +125,12 @@ public class GameController : MonoBehaviour
       ++MainMenuController.lvl_counter;
       this.loading.SetActive(true);
       Application.LoadLevel(Application.loadedLevel);
-      GoogleMobileAdsDemoScript.instance.RemoveAllBanner();
+      GoogleMobileAdsDemoScript.instance?.RemoveAllBanner();
     }
     if (s == "menu")
     {
       Application.LoadLevel(0);
-      GoogleMobileAdsDemoScript.instance.RemoveAllBanner();
+      GoogleMobileAdsDemoScript.instance?.RemoveAllBanner();
     }
     if (s == "Rate")
     {

@@ -104,6 +104,7 @@ public class GoogleMobileAdsDemoScript : MonoBehaviour
             if (bannerView != null)
             {
                 bannerView.Destroy();
+                bannerView = null;
             }
 
             if (bannerView == null)
@@ -126,6 +127,7 @@ public class GoogleMobileAdsDemoScript : MonoBehaviour
             if (bannerView != null)
             {
                 bannerView.Destroy();
+                bannerView = null;
             }
 
             if (bannerView == null)
@@ -155,6 +157,10 @@ public class GoogleMobileAdsDemoScript : MonoBehaviour
     }
     public void RequestInterstitial()
     {
+        if (interstitial != null)
+        {
+            interstitial.Destroy();
+        }
         interstitial = new InterstitialAd(InterstitialId);
         interstitial.LoadAd(CreateAdRequest());
     }

@@ -103,7 +103,7 @@ public class Tranparency_controller : MonoBehaviour
             // completeAnalytics needs an entry for every lvl_counter value, or this line throws
             // out of range.
             completeAnalytics[MainMenuController.lvl_counter].SetActive(true);
-            GoogleMobileAdsDemoScript.instance.RemoveAllBanner();
+            GoogleMobileAdsDemoScript.instance?.RemoveAllBanner();
         }
 
     }
@@ -145,7 +145,7 @@ public class Tranparency_controller : MonoBehaviour
             // failedAnalytics needs an entry for every lvl_counter value, or this line throws out
             // of range.
             failedAnalytics[MainMenuController.lvl_counter].SetActive(true);
-            GoogleMobileAdsDemoScript.instance.RemoveAllBanner();
+            GoogleMobileAdsDemoScript.instance?.RemoveAllBanner();
         }
 
 
@@ -183,7 +183,7 @@ public class Tranparency_controller : MonoBehaviour
                     else
 
                {
-                    GoogleMobileAdsDemoScript.instance.RequestMediumBanner();
+                    GoogleMobileAdsDemoScript.instance?.RequestMediumBanner();
                }
          
 
@@ -222,7 +222,7 @@ public class Tranparency_controller : MonoBehaviour
         else
 
         {
-            GoogleMobileAdsDemoScript.instance.RequestMediumBanner();
+            GoogleMobileAdsDemoScript.instance?.RequestMediumBanner();
         }
 
         

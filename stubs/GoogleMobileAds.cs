@@ -47,11 +47,11 @@ namespace GoogleMobileAds.Api
         BottomRight,
     }
 
-    /// <summary>On screen while loaded and not hidden; Destroy takes it off, and a later LoadAd brings it back.</summary>
+    /// <summary>On screen while loaded and not hidden; Destroy takes it off for good, and it ignores later calls.</summary>
     public class BannerView
     {
         readonly string what;
-        bool loaded, hidden;
+        bool loaded, hidden, destroyed;
 
         public BannerView(string adUnitId, AdSize adSize, AdPosition position) => what = "banner " + adSize + " at " + position;
 
@@ -61,10 +61,12 @@ namespace GoogleMobileAds.Api
 
         public void Hide() => Change(() => hidden = true);
 
-        public void Destroy() => Change(() => loaded = hidden = false);
+        public void Destroy() => Change(() => { loaded = hidden = false; destroyed = true; });
 
         void Change(Action change)
         {
+            if (destroyed)
+                return;
             bool was = loaded && !hidden;
             change();
             if (was != (loaded && !hidden))
@@ -83,6 +85,8 @@ namespace GoogleMobileAds.Api
         public void LoadAd(AdRequest request) => loaded = MobileAds.Load("interstitial");
 
         public bool IsLoaded() => loaded;
+
+        public void Destroy() => loaded = false;
 
         public void Show()
         {

@@ -25,7 +25,7 @@ public class GameplayTests : GameTest
         Assert.All(g.WheelsModel, w => Assert.Equal("rim2", w.sharedMaterial.mainTexture.name));
         Assert.Equal(yellow, Find("Body").GetComponent<Renderer>().sharedMaterial.color);
         Assert.False(g.RateUSPanel.activeSelf || g.ControllerTaturial.activeSelf);
-        Assert.Contains("scene: GamePlay loaded\nNull tha banner 2\nad: banner Banner at Top loaded\nad: banner Banner at Top shown\nad: Unity ad shown", printed.Replace("\r", ""));
+        Assert.Contains("scene: GamePlay loaded\nNull tha banner\nad: banner Banner at Top loaded\nad: banner Banner at Top shown\nad: Unity ad shown", printed.Replace("\r", ""));
     }
 
     [Fact]
@@ -146,7 +146,7 @@ public class GameplayTests : GameTest
         printed = Type("wait 2.5");
         Assert.True(t.ClearLevel.activeSelf && !t.gameObject.activeSelf);
         Assert.False(t.RatePanel.activeSelf || t.adPanel.activeSelf);
-        Assert.Contains("ad: banner Banner at Top shown", printed);
+        Assert.Contains("ad: banner MediumRectangle at BottomRight shown", printed);
         var score = Find<ScoreCountrer>();
         Type("wait 3.1");
         Assert.Equal(("20", "1000", "1020"), (score.EarnCash.text, score.LevelReward.text, score.TotalCash.text));
@@ -166,7 +166,7 @@ public class GameplayTests : GameTest
         Assert.True(t.failedAnalytics[0].activeSelf && !t.LevelFailed.activeSelf);
         printed = Type("wait 1");
         Assert.True(t.LevelFailed.activeSelf && !t.gameObject.activeSelf && !t.adPanel.activeSelf);
-        Assert.Contains("ad: banner Banner at Top shown", printed);
+        Assert.Contains("ad: banner MediumRectangle at BottomRight shown", printed);
     }
 
     [Fact]
