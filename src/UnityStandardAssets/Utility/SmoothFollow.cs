@@ -20,20 +20,20 @@ namespace UnityStandardAssets.Utility
 			{
 				return;
 			}
-			float y = this.target.eulerAngles.y;
-			float num = this.target.position.y + this.height;
-			float y2 = base.transform.eulerAngles.y;
-			float num2 = base.transform.position.y;
+			float wantedRotationAngle = this.target.eulerAngles.y;
+			float wantedHeight = this.target.position.y + this.height;
+			float currentRotationAngle = base.transform.eulerAngles.y;
+			float currentHeight = base.transform.position.y;
 			// The lerp factor is damping times frame time. Example: rotationDamping 3 at 0.02 s
 			// gives 0.06 of the remaining angle per frame.
-			y2 = UnityEngine.Mathf.LerpAngle(y2, y, this.rotationDamping * UnityEngine.Time.deltaTime);
-			num2 = UnityEngine.Mathf.Lerp(num2, num, this.heightDamping * UnityEngine.Time.deltaTime);
-			UnityEngine.Quaternion quaternion = UnityEngine.Quaternion.Euler(0f, y2, 0f);
+			currentRotationAngle = UnityEngine.Mathf.LerpAngle(currentRotationAngle, wantedRotationAngle, this.rotationDamping * UnityEngine.Time.deltaTime);
+			currentHeight = UnityEngine.Mathf.Lerp(currentHeight, wantedHeight, this.heightDamping * UnityEngine.Time.deltaTime);
+			UnityEngine.Quaternion currentRotation = UnityEngine.Quaternion.Euler(0f, currentRotationAngle, 0f);
 			// Start at the target, back off along the damped yaw by distance, then replace the
 			// height with the damped one.
 			base.transform.position = this.target.position;
-			base.transform.position -= quaternion * UnityEngine.Vector3.forward * this.distance;
-			base.transform.position = new UnityEngine.Vector3(base.transform.position.x, num2, base.transform.position.z);
+			base.transform.position -= currentRotation * UnityEngine.Vector3.forward * this.distance;
+			base.transform.position = new UnityEngine.Vector3(base.transform.position.x, currentHeight, base.transform.position.z);
 			base.transform.LookAt(this.target);
 		}
 
