@@ -23,9 +23,9 @@ public class ScoreCountrer : MonoBehaviour {
         LevelRewardFix = 1000;
         // Example: with 350 coins earned, totalCash is 350 + 1000 = 1350.
         totalCash = Tranparency_controller.Coins_Cash+ LevelRewardFix;
-        // The saved balance gains singleCoin plus 1000 once per Start, separately from the
-        // Coins_Cash value that is displayed.
-        PlayerPrefs.SetInt("CoinsAded", PlayerPrefs.GetInt("CoinsAded") + PlayerPrefs.GetInt("singleCoin")+1000);
+        // The saved balance gains singleCoin plus LevelRewardFix once per Start, separately from
+        // the Coins_Cash value that is displayed.
+        PlayerPrefs.SetInt("CoinsAded", PlayerPrefs.GetInt("CoinsAded") + PlayerPrefs.GetInt("singleCoin")+LevelRewardFix);
         PlayerPrefs.Save();
     }
 
